@@ -16,9 +16,9 @@ namespace Launcher_Dumper
             foreach (var item in Directory.GetFiles(Environment.CurrentDirectory, "*", SearchOption.AllDirectories))
             {
                 string pathToItem = item.Remove(0, pathBeginsAt);
-                manifest += "\n\t\"Cooking_Data/Managed/" + pathToItem + "\":\"" + MD5(File.ReadAllBytes(pathToItem)) + "\",";
+                manifest += "\n\t\"Cooking_Data/Managed/" + pathToItem.Replace("\\", "\\\\") + "\":\"" + MD5(File.ReadAllBytes(pathToItem)) + "\",";
             }
-            manifest += "\n}";
+            manifest = manifest.TrimEnd(',') + "\n}";
             File.WriteAllText("manifest.json", manifest);
         }
 
